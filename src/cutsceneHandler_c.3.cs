@@ -12,6 +12,47 @@ public partial class cutsceneHandler_c : MonoBehaviour {
 		GUI.skin.button.active.background = buttonImage;
 	} // End of function resetGuiButtons
 
+	private void setupText() {
+		// No, Yes and Continue, and the badge texts, are the words playerCam_c keeps for each
+		// language; skip and its question are in no table and stay in English.
+		playerCam_c texts = new playerCam_c();
+		texts.currentLocalization = currentLocalization;
+		texts.setLocalizations();
+		if (texts.mainMenuLocalizations != null) {
+			mainMenuLocalizations = new string[] { texts.mainMenuLocalizations[0], texts.mainMenuLocalizations[1], texts.mainMenuLocalizations[4], "Skip", "Skip the cutscene?" };
+		}
+		if (texts.badgesNames != null) {
+			// cloudsElder, islandsElder, glacierElder, allElders, allParrots, riteOfPassage, then the
+			// forest, clouds, islands and glacier realms.
+			int[] badgeIndex = { 14, 19, 24, 4, 1, 9, 5, 10, 15, 20 };
+			badgesNames = new string[badgeIndex.Length];
+			badgesLocalizations = new string[badgeIndex.Length];
+			for (int i = 0; i < badgeIndex.Length; i++) {
+				badgesNames[i] = texts.badgesNames[badgeIndex[i]];
+				badgesLocalizations[i] = texts.badgesLocalizations[badgeIndex[i]];
+			}
+		}
+		// One caption set per slide; the captions' words are not in the code.
+		for (int i = 0; i < numScenes; i++) {
+			t0.Add(string.Empty);
+			t1.Add(string.Empty);
+			t2.Add(string.Empty);
+			t3.Add(string.Empty);
+			p0x.Add(left0);
+			p0y.Add(top0);
+			p1x.Add(left1);
+			p1y.Add(top1);
+			p2x.Add(left2);
+			p2y.Add(top2);
+			p3x.Add(left3);
+			p3y.Add(top3);
+			p0c.Add(newtColor);
+			p1c.Add(otherColor);
+			p2c.Add(parrotColor);
+			p3c.Add(parrotKingColor);
+		}
+	} // End of function setupText
+
 	private void setupController() {
 		// With "Keys" the button fields keep whatever values they already hold; any other platform
 		// string, including an empty one, reads the saved mappings.

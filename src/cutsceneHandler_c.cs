@@ -207,6 +207,94 @@ public partial class cutsceneHandler_c : MonoBehaviour {
 		else if (cutSceneName == "glacierPreElder") { PlayerPrefs.SetInt("GlacierAwake", 1);	}
 	}
 	
+	void Start () {
+		getLocalization();
+		platform = PlayerPrefs.GetString("platform");
+		setupController();
+		setupImages();
+		music = Instantiate(audioLoop, new Vector3(0, -200, 0), Quaternion.identity) as AudioSource;
+		music.clip = Resources.Load("audio/music/" + musicFile) as AudioClip;
+		// quietMusic plays the loop at half volume under the slides.
+		if (quietMusic){
+			music.volume = 0.5f;
+		}
+		music.Play();
+		clickSound = Instantiate(audioClip, new Vector3(0, -200, 0), Quaternion.identity) as AudioSource;
+		clickSound.clip = Resources.Load("audio/sfx/guiClick") as AudioClip;
+		// A texture of its own, so a state past the slides meets it in OnGUI and shows the slate.
+		black = new Texture2D(1, 1);
+		canClick = true;
+	}
+
+	void Update () {
+		// The UI references are looked up once, while loadingUI is still active.
+		if (loadingUI == null){
+			loadingUI = GameObject.Find("loadingUI");
+		}
+		if (loadingBar == null){
+			loadingBar = GameObject.Find("loadingBar").GetComponent<Slider>();
+		}
+		if (slate == null){
+			slate = GameObject.Find("slate").GetComponent<RawImage>();
+		}
+		if (showSlate){
+			if (slate.texture == null){
+				slate.texture = levelSlate;
+			}
+			if (loadingUI.active == false){
+				loadingUI.SetActive(true);
+			}
+		} else {
+			loadingUI.SetActive(false);
+		}
+
+		// The same keys and buttons that OnGUI shows beside each button.
+		if (currentState > 0 && canClick){
+			bool next, skip, no, back;
+			if (platform != "Keys"){
+				next = Input.GetButtonDown(aButton);
+				skip = Input.GetButtonDown(yButton);
+				no = Input.GetButtonDown(bButton);
+				back = Input.GetButtonDown(xButton);
+			} else {
+				next = Input.GetKeyDown("s");
+				skip = Input.GetKeyDown("w");
+				no = Input.GetKeyDown("d");
+				back = Input.GetKeyDown("a");
+			}
+			if (skipper){
+				if (next){
+					skipAll();
+				} else if (no){
+					clickSound.Play();
+					skipper = false;
+				}
+			} else if (next){
+				nextState();
+			} else if (skip){
+				checkSkip();
+			} else if (back){
+				previousState();
+			}
+		}
+	}
+
+	void skipAll(){
+		achievementCheck();
+		skipper = false;
+		currentState = 0;
+		canClick = false;
+		startNextLevel();
+	}
+
+	void startNextLevel(){
+		// Shows the slate that playerCam_c.randomizeLevelSlate last stored while nextLevel loads
+		// behind the bar.
+		levelSlate = Resources.Load("GUI/loadingScreens/" + PlayerPrefs.GetString("slate")) as Texture2D;
+		showSlate = true;
+		StartCoroutine(loadAsync(nextLevel));
+	}
+
 	void checkSkip(){
 		// Milestones are recorded before skipping, so a skipped cutscene still counts.
 		achievementCheck();

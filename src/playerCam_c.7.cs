@@ -255,7 +255,7 @@ public partial class playerCam_c : MonoBehaviour {
 	/// languages, so a new string must go at the same position in every language block. A code with
 	/// no block leaves the arrays as they already were.
 	/// </summary>
-	void setLocalizations() {
+	internal void setLocalizations() {
 		if (localizations[currentLocalization] == "EN")
 		{
 			// 25 badges in five groups of five: general, Forest, Clouds, Islands, Glacier.

@@ -296,10 +296,10 @@ public partial class playerCam_c : MonoBehaviour {
 	private GameObject floatFx;
 	private GameObject floatOn;
 	private string mapLevel, commandText = string.Empty;
-	private int currentLocalization;
-	private string[] mainMenuLocalizations;
-	private string[] badgesLocalizations;
-	private string[] badgesNames;
+	internal int currentLocalization;
+	internal string[] mainMenuLocalizations;
+	internal string[] badgesLocalizations;
+	internal string[] badgesNames;
 	private string cheatText;
 	private bool showSlate;
 	private Texture2D playerTexture0;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class camSpinner_c : MonoBehaviour 
+public class camRig_c : MonoBehaviour 
 {
 	RaycastHit hit;
 	/// <summary>

@@ -1,0 +1,58 @@
+// Stand-in for the Unity engine: the immediate-mode GUI records what OnGUI draws; a button answers the host's click.
+namespace UnityEngine
+{
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+
+	public class GUIStyleState
+	{
+		public Texture2D background;
+		public Color textColor = Color.black;
+	}
+
+	public class GUIStyle
+	{
+		public GUIStyleState normal = new GUIStyleState ();
+		public GUIStyleState hover = new GUIStyleState ();
+		public GUIStyleState active = new GUIStyleState ();
+		public TextAnchor alignment;
+		public int fontSize;
+	}
+
+	public class GUISkin : Object
+	{
+		public GUIStyle label = new GUIStyle ();
+		public GUIStyle box = new GUIStyle ();
+		public GUIStyle button = new GUIStyle ();
+	}
+
+	public static class GUI
+	{
+		static GUISkin current;
+		/// <summary>Setting null restores a default skin.</summary>
+		public static GUISkin skin { get { return current ?? (current = new GUISkin ()); } set { current = value; } }
+		public static Color color = Color.white;
+
+		static void Record (string kind, Rect r, string text, Texture tex)
+		{
+			EngineHost.Gui.Add (new GuiRecord { kind = kind, rect = r, text = text, texture = tex == null ? null : tex.name });
+		}
+
+		public static void Label (Rect position, string text) { Record ("label", position, text, null); }
+		public static void Label (Rect position, string text, GUIStyle style) { Record ("label", position, text, null); }
+		public static void Label (Rect position, Texture image) { if (image != null) Record ("label", position, null, image); }
+		public static void Box (Rect position, string text) { Record ("box", position, text, null); }
+		public static void Box (Rect position, string text, GUIStyle style) { Record ("box", position, text, null); }
+		public static void Box (Rect position, Texture image) { if (image != null) Record ("box", position, null, image); }
+		public static void DrawTexture (Rect position, Texture image) { if (image != null) Record ("texture", position, null, image); }
+		public static void DrawTexture (Rect position, Texture image, ScaleMode scaleMode) { DrawTexture (position, image); }
+
+		/// <summary>True when the host's mouse click this frame lies inside the rect.</summary>
+		public static bool Button (Rect position, string text) { Record ("button", position, text, null); return Clicked (position); }
+		public static bool Button (Rect position, string text, GUIStyle style) { return Button (position, text); }
+		public static bool Button (Rect position, Texture image) { Record ("button", position, null, image); return Clicked (position); }
+		public static bool Button (Rect position, Texture image, GUIStyle style) { return Button (position, image); }
+
+		static bool Clicked (Rect r) { return EngineHost.click.HasValue && r.Contains (EngineHost.click.Value); }
+	}
+}
