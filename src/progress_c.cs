@@ -195,8 +195,8 @@ public class progress_c : MonoBehaviour
 		} //skyStars
 		
 		float newpercent = (float)percent * 100f;
-		// Reported as 0 to 100 to this object's own updatePercent receivers.
-		base.gameObject.SendMessage("updatePercent", newpercent);
+		// Reported as a whole 0 to 100 to this object's own updatePercent receivers, which take an int.
+		base.gameObject.SendMessage("updatePercent", Mathf.RoundToInt(newpercent));
 		
 	}//makeProgress
 

@@ -281,9 +281,9 @@ public class touchObject_c : MonoBehaviour
 			Camera.main.SendMessage ("makeProgress", 1f);
 		}
 
-		// Looked up by the string name "scaleOut"; when present the object jumps to its authored
+		// Looked up by the class name ScaleOut_c; when present the object jumps to its authored
 		// scale and scale-in is stopped.
-		if (gameObject.GetComponent ("scaleOut") != null) {
+		if (gameObject.GetComponent ("ScaleOut_c") != null) {
 			transform.localScale = scaleBurstScale;
 			gameObject.SendMessage ("disableScaleOut");
 		}

@@ -63,6 +63,7 @@ namespace UnityEngine
 			held.Clear (); heldBefore.Clear (); nextHeld.Clear (); axes.Clear (); nextAxes.Clear (); click = nextClick = null;
 			Log.Clear (); Gui = new List<GuiRecord> (); JoystickNames = new string[0]; QuitRequested = false; PrefsFile = null;
 			PlayerPrefs.store.Clear ();
+			Physics.Reset ();
 			Time.Reset ();
 			Screen.width = 1920; Screen.height = 1080; Screen.lockCursor = false;
 			Cursor.visible = true; Cursor.lockState = CursorLockMode.None;

@@ -231,6 +231,17 @@ namespace UnityEngine
 				Debug.LogError ("SendMessage " + name + " has no receiver!");
 		}
 
+		/// <summary>An engine callback (collision, trigger): sent when a script has it, with or without its argument.</summary>
+		internal static void Deliver (GameObject go, string name, object value)
+		{
+			if (go.destroyed || !go.activeInHierarchy) return;
+			foreach (Component c in go.components.ToArray ()) {
+				if (!(c is MonoBehaviour mb) || c.destroyed || !mb.enabled) continue;
+				MethodInfo m = Find (c.GetType (), name).FirstOrDefault ();
+				if (m != null) Call (c, m, m.GetParameters ().Length == 0 ? null : new[] { value });
+			}
+		}
+
 		/// <summary>Runs a script's method; what it throws is logged, as the engine does, and the frame goes on.</summary>
 		internal static object Call (object target, MethodInfo m, object[] args)
 		{
