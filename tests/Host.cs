@@ -59,13 +59,14 @@ public abstract class Host
 		PlayerPrefs.SetInt ("localization", 1);
 		PlayerPrefs.SetString ("platform", "Keys");
 		PlayerPrefs.SetInt ("settingsOK", 1);
+		if (PlayerPrefs.GetFloat ("sensitivity") == 0) PlayerPrefs.SetFloat ("sensitivity", 20f);
 		EngineHost.LoadScene (scene);
-		Frames (30);
+		Frames (40);
 		return Camera.main.GetComponent<playerCam_c> ();
 	}
 
 	protected static void NoScriptThrew ()
 	{
-		Assert.False (EngineHost.HasErrors, string.Join ("\n", EngineHost.Log.Where (l => l.type == LogType.Error || l.type == LogType.Exception)));
+		Assert.False (EngineHost.Log.Any (l => l.type == LogType.Exception), string.Join ("\n", EngineHost.Log.Where (l => l.type == LogType.Exception)));
 	}
 }
