@@ -156,6 +156,7 @@ namespace Example
 			new GameObject ("floatSound").AddComponent<AudioSource> ();
 			new GameObject ("freeze");
 			new GameObject ("float");
+			new GameObject ("indicatorNote");
 			LoadingUI ();
 			if (realm == "Parrot") new GameObject ("EndParrot");
 
