@@ -236,6 +236,7 @@ namespace Example
 			progress.percussion = Layer (cam, "percussion");
 			progress.musicLoop = Layer (cam, "musicLoop");
 			playerCam_c pc = cam.AddComponent<playerCam_c> ();
+			cam.AddComponent<untouched_c> ();
 			pc.mapMode = map;
 			pc.realm = realm;
 			pc.levelNum = levelNum;
