@@ -55,17 +55,17 @@ public class ProgressTests : Host
 		Assert.Equal (0f, Alpha ("cloudsCylinder1"), 3);
 		Camera.main.SendMessage ("makeProgress", 2f);
 		Assert.Equal (0f, Alpha ("star"), 3);
+		AudioReverbZone verb = GameObject.Find ("reverbZone").GetComponent<AudioReverbZone> ();
+		Assert.Equal (75, verb.reverb);
+		Assert.Equal (0.8f, verb.decayTime, 3);
 		Camera.main.SendMessage ("makeProgress", 1f);
 		Assert.Equal (0.45f, progress.accompanyment.volume, 3);
 		Assert.Equal (0.45f, progress.bass.volume, 3);
 		Assert.Equal (0.075f * 0.25f, progress.drone.volume, 3);
 		Assert.Equal (0.4f, Alpha ("cloudsCylinder1"), 3);
 		Assert.True (Alpha ("sky_cylinder_forest") > 0.8f);
-		AudioReverbZone verb = GameObject.Find ("reverbZone").GetComponent<AudioReverbZone> ();
-		Assert.Equal (75, verb.reverb);
-		Assert.Equal (1.8f - 1.5f, verb.decayTime, 3);
-		Camera.main.SendMessage ("makeProgress", 1f);
 		Assert.Equal (25, verb.reverb);
+		Camera.main.SendMessage ("makeProgress", 1f);
 		Assert.True (progress.complete.isPlaying);
 		NoScriptThrew ();
 	}
