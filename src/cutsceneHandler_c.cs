@@ -280,7 +280,6 @@ public partial class cutsceneHandler_c : MonoBehaviour {
 	}
 
 	void skipAll(){
-		achievementCheck();
 		skipper = false;
 		currentState = 0;
 		canClick = false;
@@ -288,8 +287,10 @@ public partial class cutsceneHandler_c : MonoBehaviour {
 	}
 
 	void startNextLevel(){
-		// Shows the slate that playerCam_c.randomizeLevelSlate last stored while nextLevel loads
-		// behind the bar.
+		// The milestone is recorded here too, since the slate stops OnGUI before its five seconds
+		// pass when the slides are stepped through quickly. Shows the slate that
+		// playerCam_c.randomizeLevelSlate last stored while nextLevel loads behind the bar.
+		achievementCheck();
 		levelSlate = Resources.Load("GUI/loadingScreens/" + PlayerPrefs.GetString("slate")) as Texture2D;
 		showSlate = true;
 		StartCoroutine(loadAsync(nextLevel));
