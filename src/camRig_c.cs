@@ -118,7 +118,7 @@ public class camRig_c : MonoBehaviour
    		if(nextZoomLevel < zoomLevel){
    			// A t above 1 is clamped by Mathf.Lerp, so this returns zoomLevel outright; with
    			// zoomSpeed 9 the zoom jumps instead of easing.
-   			nextZoomLevel = Mathf.Lerp(zoomLevel,nextZoomLevel,zoomSpeed);
+   			nextZoomLevel = Mathf.Lerp(nextZoomLevel,zoomLevel,zoomSpeed);
    		}
    		else if(nextZoomLevel > zoomLevel){
    			nextZoomLevel = Mathf.Lerp(nextZoomLevel,zoomLevel,zoomSpeed);

@@ -7,7 +7,8 @@ namespace UnityEngine
 {
 	public static partial class Physics
 	{
-		const float touch = 0.001f;
+		/// <summary>Boxes this close count as touching, so a body resting between steps keeps its contact.</summary>
+		const float touch = 0.01f;
 		static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)> ();
 		static readonly HashSet<(Collider, Collider)> triggers = new HashSet<(Collider, Collider)> ();
 
@@ -69,7 +70,7 @@ namespace UnityEngine
 				foreach (Collider mine in own.Where (c => !c.isTrigger))
 					foreach (Collider other in others.Where (c => !c.isTrigger)) {
 						Vector3 o = Overlap (mine, other);
-						if (!Meets (o, -touch) || body.isKinematic) continue;
+						if (!Meets (o, 0) || body.isKinematic) continue;
 						Box (mine, out Vector3 amin, out Vector3 amax);
 						Box (other, out Vector3 bmin, out Vector3 bmax);
 						int axis = o.x <= o.y && o.x <= o.z ? 0 : o.y <= o.z ? 1 : 2;
