@@ -135,3 +135,40 @@ public class LevelTests : Host
 		NoScriptThrew ();
 	}
 }
+
+public class CameraTests : Host
+{
+	[Fact]
+	public void TheCameraFollowsThePlayerAndStopsAtAWall ()
+	{
+		StartLevel ("Forest1");
+		Transform cam = Camera.main.transform;
+		Transform host = GameObject.Find ("host3P").transform;
+		Frames (30);
+		Assert.Equal (host.position.z, cam.position.z, 1);
+		GameObject.Find ("player").transform.position = new Vector3 (0, 0, -8.5f);
+		Frames (60);
+		Assert.True (host.position.z < -11.5f);
+		Assert.True (cam.position.z > -11.6f);
+		NoScriptThrew ();
+	}
+
+	[Fact]
+	public void ThePadStickMovesAndTurnsThePlayer ()
+	{
+		PlayerPrefs.SetString ("lStick_vert", "yAxis");
+		PlayerPrefs.SetString ("rStick_horz", "axis4");
+		StartLevel ("Forest1");
+		PlayerPrefs.SetString ("platform", "XBox");
+		EngineHost.LoadScene ("Forest1");
+		Frames (40);
+		Transform player = GameObject.Find ("player").transform;
+		EngineHost.SetAxis ("yAxis", -1f);
+		EngineHost.SetAxis ("axis4", 1f);
+		Frames (30);
+		EngineHost.ReleaseAll ();
+		Assert.True (player.position.z > 0.3f || player.position.x > 0.3f);
+		Assert.NotEqual (0f, player.eulerAngles.y);
+		NoScriptThrew ();
+	}
+}
