@@ -34,7 +34,7 @@ namespace Example
 				} else {
 					foreach (string w in words) {
 						if (w.StartsWith ("*")) frames = int.Parse (w.Substring (1));
-						else if (w.Contains ('=')) EngineHost.SetAxis (w.Split ('=') [0], float.Parse (w.Split ('=') [1]));
+						else if (w.Contains ('=')) EngineHost.SetAxis (w.Split ('=') [0].Replace ('_', ' '), float.Parse (w.Split ('=') [1]));
 						else EngineHost.Hold (w.Replace ('_', ' '));
 					}
 				}
@@ -56,7 +56,9 @@ namespace Example
 				Console.WriteLine ("  " + r.kind + " " + r.rect + " \"" + r.text.Replace ("\n", " / ") + "\"");
 			GameObject player = GameObject.Find ("player");
 			if (player != null) Console.WriteLine ("  player at " + player.transform.position);
-			foreach (LogEntry l in EngineHost.Log.Skip (seen)) Console.WriteLine ("  " + l.type + ": " + l.message.Split ('\n') [0]);
+			// Repeated lines (a message sent every frame) are printed once with their count.
+			foreach (var run in EngineHost.Log.Skip (seen).Select (l => l.type + ": " + l.message.Split ('\n') [0]).GroupBy (l => l))
+				Console.WriteLine ("  " + run.Key + (run.Count () > 1 ? " (x" + run.Count () + ")" : ""));
 			return EngineHost.Log.Count;
 		}
 	}
