@@ -80,38 +80,28 @@ public class MapTests : Host
 		NoScriptThrew ();
 	}
 
-	[Fact]
-	public void WarpCodesLoadTheLevelByPressCount ()
+	static void WarpCode (params string[] presses)
 	{
-		PlayerPrefs.SetString ("aButton", "joystick button 0");
-		PlayerPrefs.SetString ("bButton", "joystick button 1");
-		EngineHost.RegisterScene ("warpRoom", () => new GameObject ("warp").AddComponent<warp> ());
-		EngineHost.LoadScene ("warpRoom");
-		Frames (1);
 		EngineHost.Hold ("space");
 		Frames (1);
-		for (int i = 0; i < 3; i++) { EngineHost.Hold ("joystick button 1"); Frames (1); EngineHost.Release ("joystick button 1"); Frames (1); }
+		foreach (string p in presses) { EngineHost.Hold (p); Frames (1); EngineHost.Release (p); Frames (1); }
 		EngineHost.ReleaseAll ();
 		Frames (1);
-		Assert.Equal ("Clouds3", Scene);
-		NoScriptThrew ();
 	}
 
 	[Fact]
-	public void AMixedWarpCodeLoadsNothing ()
+	public void WarpCodesLoadTheLevelByPressCountAndAMixedCodeLoadsNothing ()
 	{
 		PlayerPrefs.SetString ("aButton", "joystick button 0");
 		PlayerPrefs.SetString ("bButton", "joystick button 1");
 		EngineHost.RegisterScene ("warpRoom", () => new GameObject ("warp").AddComponent<warp> ());
 		EngineHost.LoadScene ("warpRoom");
 		Frames (1);
-		EngineHost.Hold ("space");
-		Frames (1);
-		EngineHost.Hold ("joystick button 0", "joystick button 1");
-		Frames (1);
-		EngineHost.ReleaseAll ();
-		Frames (2);
+		WarpCode ("joystick button 0", "joystick button 1");
 		Assert.Equal ("warpRoom", Scene);
+		WarpCode ("joystick button 1", "joystick button 1", "joystick button 1");
+		Assert.Equal ("Clouds3", Scene);
+		NoScriptThrew ();
 	}
 
 	[Fact]

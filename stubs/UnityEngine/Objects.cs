@@ -218,7 +218,8 @@ namespace UnityEngine
 		internal static void Send (GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
 		{
 			bool received = false;
-			foreach (Component c in go.components.ToArray ()) {
+			// Inactive objects get no messages.
+			foreach (Component c in go.activeInHierarchy ? go.components.ToArray () : new Component[0]) {
 				if (!(c is MonoBehaviour) || c.destroyed) continue;
 				MethodInfo[] ms = Find (c.GetType (), name);
 				if (ms.Length == 0) continue;
@@ -381,7 +382,8 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (f.Name == "owner") continue;
 					object v = f.GetValue (src);
-					if (v != null && map.TryGetValue (v, out object inside)) v = inside;
+					if (v is Material m) v = new Material (m);
+					else if (v != null && map.TryGetValue (v, out object inside)) v = inside;
 					else if (v is ICloneable && !(v is string)) v = ((ICloneable)v).Clone ();
 					else if (v != null && f.FieldType.IsClass && !(v is string) && !(v is Object) && !(v is Delegate) && !f.FieldType.IsArray
 						&& v.GetType ().Namespace == "UnityEngine") v = CopyState (v, map);
