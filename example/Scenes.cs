@@ -37,11 +37,11 @@ namespace Example
 			}
 		}
 
-		static AudioSource SoundTemplate (string name, bool loop)
+		static AudioSource SoundTemplate (string name)
 		{
 			return EngineHost.MakeAsset (() => {
 				GameObject g = new GameObject (name);
-				g.AddComponent<AudioSource> ().loop = loop;
+				g.AddComponent<AudioSource> ();
 				return g;
 			}).GetComponent<AudioSource> ();
 		}
@@ -70,8 +70,8 @@ namespace Example
 			login.nonConsole = true;
 			login.firstScene = "Forest1";
 			login.myVersion = "1.0";
-			login.audioLoop = SoundTemplate ("audioLoop", true);
-			login.audioClip = SoundTemplate ("audioClip", false);
+			login.audioLoop = SoundTemplate ("audioLoop");
+			login.audioClip = SoundTemplate ("audioClip");
 		}
 
 		/// <summary>The loading slate with its bar, found by name by the level and cutscene scripts.</summary>
@@ -93,8 +93,8 @@ namespace Example
 			c.musicFile = "misc/mainMenuMusic_8-1";
 			c.left0 = 0.05f; c.top0 = 0.05f; c.left1 = 0.7f; c.top1 = 0.05f;
 			c.left2 = 0.05f; c.top2 = 0.35f; c.left3 = 0.7f; c.top3 = 0.35f;
-			c.audioLoop = SoundTemplate ("audioLoop", true);
-			c.audioClip = SoundTemplate ("audioClip", false);
+			c.audioLoop = SoundTemplate ("audioLoop");
+			c.audioClip = SoundTemplate ("audioClip");
 		}
 
 		/// <summary>
@@ -251,8 +251,8 @@ namespace Example
 			pc.burstHex1 = hex.transform;
 			pc.playerMesh = mesh;
 			pc.playerSkin = skin;
-			pc.audioClip = SoundTemplate ("audioClip", false);
-			pc.audioLoop = SoundTemplate ("audioLoop", true);
+			pc.audioClip = SoundTemplate ("audioClip");
+			pc.audioLoop = SoundTemplate ("audioLoop");
 			pc.freezePickupPrefab = EngineHost.MakeAsset (() => new GameObject ("freezePickup"));
 			pc.floatPickupPrefab = EngineHost.MakeAsset (() => new GameObject ("floatPickup"));
 			pc.sunShaftsComponent = cam.AddComponent<SunShafts> ();

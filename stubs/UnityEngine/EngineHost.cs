@@ -108,7 +108,6 @@ namespace UnityEngine
 			click = nextClick;
 			nextClick = null;
 
-			Time.unscaledDeltaTime = frameTime;
 			float dt = frameTime * Time.timeScale;
 			Time.time += dt;
 			Time.timeSinceLevelLoad += dt;

@@ -2,7 +2,6 @@
 namespace UnityEngine
 {
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	public class GUIStyleState
 	{
@@ -31,7 +30,6 @@ namespace UnityEngine
 		static GUISkin current;
 		/// <summary>Setting null restores a default skin.</summary>
 		public static GUISkin skin { get { return current ?? (current = new GUISkin ()); } set { current = value; } }
-		public static Color color = Color.white;
 
 		static void Record (string kind, Rect r, string text, Texture tex)
 		{
@@ -39,19 +37,12 @@ namespace UnityEngine
 		}
 
 		public static void Label (Rect position, string text) { Record ("label", position, text, null); }
-		public static void Label (Rect position, string text, GUIStyle style) { Record ("label", position, text, null); }
-		public static void Label (Rect position, Texture image) { if (image != null) Record ("label", position, null, image); }
 		public static void Box (Rect position, string text) { Record ("box", position, text, null); }
-		public static void Box (Rect position, string text, GUIStyle style) { Record ("box", position, text, null); }
-		public static void Box (Rect position, Texture image) { if (image != null) Record ("box", position, null, image); }
 		public static void DrawTexture (Rect position, Texture image) { if (image != null) Record ("texture", position, null, image); }
-		public static void DrawTexture (Rect position, Texture image, ScaleMode scaleMode) { DrawTexture (position, image); }
 
 		/// <summary>True when the host's mouse click this frame lies inside the rect.</summary>
 		public static bool Button (Rect position, string text) { Record ("button", position, text, null); return Clicked (position); }
-		public static bool Button (Rect position, string text, GUIStyle style) { return Button (position, text); }
 		public static bool Button (Rect position, Texture image) { Record ("button", position, null, image); return Clicked (position); }
-		public static bool Button (Rect position, Texture image, GUIStyle style) { return Button (position, image); }
 
 		static bool Clicked (Rect r) { return EngineHost.click.HasValue && r.Contains (EngineHost.click.Value); }
 	}

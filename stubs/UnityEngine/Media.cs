@@ -54,13 +54,10 @@ namespace UnityEngine
 		float vol = 1f;
 		public AudioClip clip;
 		public float pitch = 1f;
-		public bool loop;
-		public bool playOnAwake = true;
 		public float volume { get { return vol; } set { vol = Mathf.Clamp01 (value); } }
 		public bool isPlaying { get; private set; }
 		public void Play () { isPlaying = true; }
 		public void Stop () { isPlaying = false; }
-		public void Pause () { isPlaying = false; }
 	}
 
 	public static class AudioListener
@@ -82,7 +79,6 @@ namespace UnityEngine
 	{
 		public string name;
 		public float speed = 1f;
-		public bool enabled;
 	}
 
 	public class Animation : Behaviour, IEnumerable
@@ -99,12 +95,8 @@ namespace UnityEngine
 		}
 		public AnimationState this [string name] { get { return states.FirstOrDefault (s => s.name == name); } }
 		public bool Play () { if (states.Count == 0) return false; playing = states [0].name; return true; }
-		public bool Play (string name) { if (this [name] == null) return false; playing = name; return true; }
 		public void CrossFade (string name, float fadeLength) { if (this [name] != null) playing = name; }
-		public void CrossFade (string name) { CrossFade (name, 0.3f); }
-		public bool isPlaying { get { return playing != null; } }
 		public bool IsPlaying (string name) { return playing == name; }
-		public void Stop () { playing = null; }
 		public IEnumerator GetEnumerator () { return states.ToList ().GetEnumerator (); }
 	}
 

@@ -77,7 +77,6 @@ namespace UnityEngine
 			if (!isAsset) EngineHost.objects.Add (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelfFlag; } }
 		public bool activeInHierarchy {
 			get { return activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -150,7 +149,6 @@ namespace UnityEngine
 	{
 		bool enabledFlag = true;
 		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
-		public bool isActiveAndEnabled { get { return enabledFlag && owner.activeInHierarchy; } }
 	}
 
 	public class Coroutine
@@ -180,8 +178,6 @@ namespace UnityEngine
 			EngineHost.invokes.Add (new EngineHost.PendingInvoke { target = this, method = methodName, at = Time.time + time });
 		}
 		public void CancelInvoke () { EngineHost.invokes.RemoveAll (i => i.target == (object)this); }
-		public void CancelInvoke (string methodName) { EngineHost.invokes.RemoveAll (i => i.target == (object)this && i.method == methodName); }
-		public bool IsInvoking (string methodName) { return EngineHost.invokes.Any (i => i.target == (object)this && i.method == methodName); }
 
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{
@@ -195,7 +191,6 @@ namespace UnityEngine
 			MethodInfo m = Messages.Find (GetType (), methodName).FirstOrDefault (x => x.GetParameters ().Length == 0);
 			return StartCoroutine ((IEnumerator)m.Invoke (this, null));
 		}
-		public void StopAllCoroutines () { EngineHost.coroutines.RemoveAll (c => c.owner == (object)this); }
 
 		public static void print (object message) { Debug.Log (message); }
 	}
@@ -266,7 +261,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Vector3 localPos;
 		internal Quaternion localRot = Quaternion.identity;
@@ -275,11 +270,10 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform> ();
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
-		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler (value); } }
 
-		public Vector3 lossyScale {
+		internal Vector3 lossyScale {
 			get { return parentTF == null ? localScl : Vector3.Scale (parentTF.lossyScale, localScl); }
 		}
 		public Quaternion rotation {
@@ -295,8 +289,8 @@ namespace UnityEngine
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
-		public Vector3 TransformPoint (Vector3 p) { return position + rotation * Vector3.Scale (lossyScale, p); }
-		public Vector3 InverseTransformPoint (Vector3 p)
+		internal Vector3 TransformPoint (Vector3 p) { return position + rotation * Vector3.Scale (lossyScale, p); }
+		internal Vector3 InverseTransformPoint (Vector3 p)
 		{
 			Vector3 l = Quaternion.Inverse (rotation) * (p - position), s = lossyScale;
 			return new Vector3 (s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
@@ -317,21 +311,15 @@ namespace UnityEngine
 				localScl = new Vector3 (ps.x == 0 ? s.x : s.x / ps.x, ps.y == 0 ? s.y : s.y / ps.y, ps.z == 0 ? s.z : s.z / ps.z);
 			}
 		}
-		public Transform root { get { return parentTF == null ? this : parentTF.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children [index]; }
-		public Transform Find (string name) { return children.FirstOrDefault (c => c.name == name); }
-		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 
 		public void Rotate (float x, float y, float z) { localRot = localRot * Quaternion.Euler (x, y, z); }
-		public void Rotate (Vector3 e) { Rotate (e.x, e.y, e.z); }
-		public void LookAt (Vector3 worldPosition) { LookAt (worldPosition, Vector3.up); }
-		public void LookAt (Vector3 worldPosition, Vector3 worldUp)
+		public void LookAt (Vector3 worldPosition)
 		{
 			Vector3 d = worldPosition - position;
-			if (d.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation (d, worldUp);
+			if (d.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation (d, Vector3.up);
 		}
-		public void LookAt (Transform target) { LookAt (target.position); }
 	}
 
 	/// <summary>Copies a GameObject hierarchy with its components' field values.</summary>

@@ -59,18 +59,16 @@ namespace UnityEngine
 			HashSet<(Collider, Collider)> nowTriggers = new HashSet<(Collider, Collider)> ();
 			foreach (Rigidbody body in bodies) {
 				Transform root = body.transform;
-				if (!body.isKinematic) {
-					body.velocity += body.pendingForce * (dt / body.mass);
-					if (body.useGravity) body.velocity += gravity * dt;
-					root.position += body.velocity * dt;
-				}
+				body.velocity += body.pendingForce * dt;
+				if (body.useGravity) body.velocity += gravity * dt;
+				root.position += body.velocity * dt;
 				body.pendingForce = Vector3.zero;
 				List<Collider> own = all.Where (c => Within (c.transform, root)).ToList ();
 				List<Collider> others = all.Where (c => !Within (c.transform, root)).ToList ();
 				foreach (Collider mine in own.Where (c => !c.isTrigger))
 					foreach (Collider other in others.Where (c => !c.isTrigger)) {
 						Vector3 o = Overlap (mine, other);
-						if (!Meets (o, 0) || body.isKinematic) continue;
+						if (!Meets (o, 0)) continue;
 						Box (mine, out Vector3 amin, out Vector3 amax);
 						Box (other, out Vector3 bmin, out Vector3 bmax);
 						int axis = o.x <= o.y && o.x <= o.z ? 0 : o.y <= o.z ? 1 : 2;
@@ -119,7 +117,7 @@ namespace UnityEngine
 
 		static Collision About (Collider other, Vector3 point)
 		{
-			return new Collision { collider = other, gameObject = other.gameObject, transform = other.transform,
+			return new Collision { collider = other, gameObject = other.gameObject,
 				rigidbody = other.GetComponent<Rigidbody> (), contacts = new[] { new ContactPoint { point = point } } };
 		}
 

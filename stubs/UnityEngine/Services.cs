@@ -9,15 +9,14 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float time { get; internal set; }
 		public static float timeSinceLevelLoad { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
-		public static int frameCount { get; internal set; }
+		internal static int frameCount { get; set; }
 		internal static void Reset ()
 		{
-			deltaTime = unscaledDeltaTime = time = timeSinceLevelLoad = 0; fixedDeltaTime = 0.02f; timeScale = 1f; frameCount = 0;
+			deltaTime = time = timeSinceLevelLoad = 0; fixedDeltaTime = 0.02f; timeScale = 1f; frameCount = 0;
 		}
 	}
 
@@ -34,9 +33,6 @@ namespace UnityEngine
 		public static bool GetMouseButton (int button) { return GetKey ("mouse " + button); }
 		public static bool GetMouseButtonDown (int button) { return GetKeyDown ("mouse " + button); }
 		public static bool GetMouseButtonUp (int button) { return GetKeyUp ("mouse " + button); }
-		public static Vector3 mousePosition {
-			get { return EngineHost.click.HasValue ? new Vector3 (EngineHost.click.Value.x, Screen.height - EngineHost.click.Value.y, 0) : Vector3.zero; }
-		}
 		public static string[] GetJoystickNames () { return EngineHost.JoystickNames.ToArray (); }
 	}
 
@@ -74,16 +70,11 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, object> store = new Dictionary<string, object> ();
 		static T Get<T> (string key, T fallback) { return store.TryGetValue (key, out object v) && v is T t ? t : fallback; }
 		public static int GetInt (string key) { return Get (key, 0); }
-		public static int GetInt (string key, int defaultValue) { return Get (key, defaultValue); }
 		public static float GetFloat (string key) { return Get (key, 0f); }
-		public static float GetFloat (string key, float defaultValue) { return Get (key, defaultValue); }
 		public static string GetString (string key) { return Get (key, ""); }
-		public static string GetString (string key, string defaultValue) { return Get (key, defaultValue); }
 		public static void SetInt (string key, int value) { store [key] = value; }
 		public static void SetFloat (string key, float value) { store [key] = value; }
 		public static void SetString (string key, string value) { store [key] = value ?? ""; }
-		public static bool HasKey (string key) { return store.ContainsKey (key); }
-		public static void DeleteKey (string key) { store.Remove (key); }
 		public static void DeleteAll () { store.Clear (); }
 
 		/// <summary>Writes the host's prefs file, a line a key: name, type letter, value.</summary>
