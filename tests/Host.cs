@@ -43,7 +43,6 @@ public abstract class Host
 
 	protected static bool Shows (string text) { return EngineHost.Gui.Any (r => r.text == text); }
 	protected static string Scene { get { return SceneManager.GetActiveScene ().name; } }
-	protected static GameObject Obj (string name) { return GameObject.Find (name) ?? EngineHost.Find (name); }
 	protected static T Field<T> (object o, string name)
 	{
 		for (Type t = o.GetType (); t != null; t = t.BaseType) {

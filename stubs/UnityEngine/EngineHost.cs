@@ -94,8 +94,6 @@ namespace UnityEngine
 		public static void Click (float x, float y) { nextClick = new Vector2 (x, y); }
 
 		public static IEnumerable<GameObject> SceneObjects () { return objects.Where (g => !g.destroyed); }
-		public static GameObject Find (string name) { return SceneObjects ().FirstOrDefault (g => g.name == name); }
-		public static bool HasErrors { get { return Log.Any (l => l.type == LogType.Error || l.type == LogType.Exception); } }
 
 		public static void RunFrames (int count, float frameTime = 1f / 60f) { for (int i = 0; i < count; i++) RunFrame (frameTime); }
 
