@@ -237,6 +237,7 @@ namespace Example
 			progress.musicLoop = Layer (cam, "musicLoop");
 			playerCam_c pc = cam.AddComponent<playerCam_c> ();
 			cam.AddComponent<untouched_c> ();
+			cam.AddComponent<screenCaps_c> ().capName = "shot";
 			pc.mapMode = map;
 			pc.realm = realm;
 			pc.levelNum = levelNum;
