@@ -53,10 +53,10 @@ public abstract class Host
 	}
 
 	/// <summary>A level scene with a language and the keyboard scheme, started and settled on the ground.</summary>
-	protected static playerCam_c StartLevel (string scene)
+	protected static playerCam_c StartLevel (string scene, string platform = "Keys")
 	{
 		PlayerPrefs.SetInt ("localization", 1);
-		PlayerPrefs.SetString ("platform", "Keys");
+		PlayerPrefs.SetString ("platform", platform);
 		PlayerPrefs.SetInt ("settingsOK", 1);
 		if (PlayerPrefs.GetFloat ("sensitivity") == 0) PlayerPrefs.SetFloat ("sensitivity", 20f);
 		EngineHost.LoadScene (scene);

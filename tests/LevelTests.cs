@@ -158,10 +158,7 @@ public class CameraTests : Host
 	{
 		PlayerPrefs.SetString ("lStick_vert", "yAxis");
 		PlayerPrefs.SetString ("rStick_horz", "axis4");
-		StartLevel ("Forest1");
-		PlayerPrefs.SetString ("platform", "XBox");
-		EngineHost.LoadScene ("Forest1");
-		Frames (40);
+		StartLevel ("Forest1", "XBox");
 		Transform player = GameObject.Find ("player").transform;
 		EngineHost.SetAxis ("yAxis", -1f);
 		EngineHost.SetAxis ("axis4", 1f);

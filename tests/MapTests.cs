@@ -61,10 +61,7 @@ public class MapTests : Host
 		PlayerPrefs.SetString ("xButton", "joystick button 2");
 		PlayerPrefs.SetString ("yButton", "joystick button 3");
 		PlayerPrefs.SetString ("rStick", "joystick button 9");
-		StartLevel ("Forest2");
-		PlayerPrefs.SetString ("platform", "XBox");
-		EngineHost.LoadScene ("Forest2");
-		Frames (40);
+		StartLevel ("Forest2", "XBox");
 		EngineHost.Hold ("joystick button 9");
 		Frames (1);
 		foreach (string b in new[] { "0", "1", "0", "0", "2", "0", "2", "2" }) {
