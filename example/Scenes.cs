@@ -14,9 +14,9 @@ namespace Example
 
 		/// <summary>The cutscenes the scripts load, with the name achievementCheck knows for each.</summary>
 		public static readonly Dictionary<string, string> Cutscenes = new Dictionary<string, string> {
-			{ "f1_parrots", "" }, { "f4_hub", "" }, { "f6_forestEnd", "forestEnd" }, { "c3_hub", "cloudsPreElder" },
-			{ "c6_end", "cloudsPostElder" }, { "g3_hub", "glacierPreElder" }, { "g6_end", "glacierPostElder" },
-			{ "i3_hub", "islandsPreElder" }, { "i6_end", "islandsPostElder" }, { "end", "ending" },
+			{ "f1_parrots", "" }, { "f4_hub", "" }, { "f6_forestEnd", "forestEnd" }, { "c3_hub", "cloudsPostElder" },
+			{ "c6_end", "cloudsPreElder" }, { "g3_hub", "glacierPostElder" }, { "g6_end", "glacierPreElder" },
+			{ "i3_hub", "islandsPostElder" }, { "i6_end", "islandsPreElder" }, { "end", "ending" },
 			{ "preParrotWorld", "preParrotWorld" }, { "postParrotWorld", "postParrotWorld" },
 		};
 
@@ -89,7 +89,7 @@ namespace Example
 			cutsceneHandler_c c = new GameObject ("cutscene").AddComponent<cutsceneHandler_c> ();
 			c.cutSceneName = cutSceneName;
 			c.numScenes = slides;
-			c.nextLevel = "map";
+			c.nextLevel = cutSceneName == "preParrotWorld" ? "Parrot1" : "map";
 			c.musicFile = "misc/mainMenuMusic_8-1";
 			c.left0 = 0.05f; c.top0 = 0.05f; c.left1 = 0.7f; c.top1 = 0.05f;
 			c.left2 = 0.05f; c.top2 = 0.35f; c.left3 = 0.7f; c.top3 = 0.35f;
@@ -105,7 +105,7 @@ namespace Example
 			bool map = scene == "map";
 			string realm = map ? "Forest" : scene.Substring (0, scene.Length - 1);
 			int levelNum = map ? 0 : scene [scene.Length - 1] - '0';
-			string levelName = realm == "Parrot" ? "Parrot World" : map ? "map" : realm + " " + levelNum;
+			string levelName = realm == "Parrot" ? "Parrot World" : map ? "Map" : realm + " " + levelNum;
 
 			// Ground, and scenery to walk into. Scenery comes first so it registers with progress_c
 			// before progress_c starts.
@@ -224,7 +224,8 @@ namespace Example
 			// The main camera with its image effects, progress_c and its sound layers.
 			progress_c progress = cam.AddComponent<progress_c> ();
 			progress.verbZone = verb;
-			progress.skyCylinder = GameObject.Find ("sky_cylinder_" + realm.ToLower ()) ?? GameObject.Find ("sky_cylinder_forest");
+			progress.skyCylinder = new GameObject ("progressSky");
+			progress.skyCylinder.AddComponent<MeshRenderer> ();
 			progress.touchSound = Layer (cam, "touchSound");
 			progress.drone = Layer (cam, "drone");
 			progress.accompanyment = Layer (cam, "accompanyment");

@@ -133,13 +133,10 @@ public class camRig_c : MonoBehaviour
    	
    	
    	
-	/// <summary>
-	/// Runs every frame and adds 0.7 to the player's world height each time.
-	/// </summary>
 	void Update () {
 
 		// PLACE BETWEEN PLAYER AND CAMERA SO IT PLAYS BACK HIGHER ON PLAYER
-   		playerObject.transform.position = new Vector3 (playerObject.transform.position.x,playerObject.transform.position.y +0.7f, playerObject.transform.position.z);
+   		transform.position = new Vector3 (playerObject.transform.position.x,playerObject.transform.position.y +0.7f, playerObject.transform.position.z);
    		
    		// MOVE CAMERA AROUND
    		camAngle = new Vector3(cameraTilt,

@@ -610,8 +610,7 @@ void resetPlayer() {
                             PlayerPrefs.SetString("dPad_vert", "axis8");
                             PlayerPrefs.SetInt("triggerAxis", 1);
                             PlayerPrefs.SetString("lTrigger", "axis6");
-                            // Both triggers are given the same axis here.
-                            PlayerPrefs.SetString("rTrigger", "axis6");
+                            PlayerPrefs.SetString("rTrigger", "axis5");
                             PlayerPrefs.SetString("lTriggerButton", "");
                             PlayerPrefs.SetString("rTriggerButton", "");
             } else if(platform == "Switch") {

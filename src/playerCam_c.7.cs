@@ -731,7 +731,7 @@ public partial class playerCam_c : MonoBehaviour {
 				"Pauze",
 				"Omdraaien",
 				"Gevoeligheid",
-				"Terug naar Kaart",
+				"Terug",
 				"Laag",
 				"Middel",
 				"Maximaal",

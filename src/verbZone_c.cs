@@ -9,8 +9,8 @@ public class verbZone_c : MonoBehaviour
 		// Null until Start runs, so messages that arrive before then are ignored.
 		if(verbZone != null){
 			if(progress < 0.75f){
-				// The cast binds to progress alone, so below 0.75 it is 0 and reverb stays at 75.
-				verbZone.reverb = 75 - (int)progress * 200;
+				// Reverb falls from 75 at no progress toward -75 just under 0.75.
+				verbZone.reverb = 75 - (int)(progress * 200);
 				// Decay falls from 1.8 at no progress to 0.3 just under 0.75, matching the fixed
 				// value used above it.
 				verbZone.decayTime = 1.8f - progress * 2f;

@@ -31,7 +31,7 @@ public class CutsceneTests : Host
 	[Fact]
 	public void SkipAsksAndYesEndsTheCutscene ()
 	{
-		Cutscene ("c3_hub");
+		Cutscene ("c6_end");
 		Press ("w");
 		Assert.True (Shows ("Skip the cutscene?"));
 		Press ("s");
@@ -77,7 +77,7 @@ public class CutsceneTests : Host
 	[Fact]
 	public void TheBadgeShowsOnlyWhileItsFlagIsBelowOne ()
 	{
-		Cutscene ("c6_end");
+		Cutscene ("c3_hub");
 		Assert.True (Shows ("Floating in Style"));
 		Assert.True (Shows ("Clouds Elder"));
 		PlayerPrefs.SetInt ("CloudsElder", 1);
@@ -91,7 +91,7 @@ public class CutsceneTests : Host
 	{
 		PlayerPrefs.SetInt ("IslandsElder", 1);
 		PlayerPrefs.SetInt ("GlacierElder", 1);
-		Cutscene ("c6_end");
+		Cutscene ("c3_hub");
 		Assert.True (Shows ("Full House"));
 		NoScriptThrew ();
 	}

@@ -143,6 +143,28 @@ public class LevelRulesTests : Host
 	}
 
 	[Fact]
+	public void TheCloudsWandPlaysTheElderCutsceneAndTheLateLevelsTheRealmEndOnce ()
+	{
+		StartLevel ("Clouds3");
+		Player.position = new Vector3 (0, 0, 8);
+		Frames (5);
+		Complete ("s");
+		Assert.Equal ("c3_hub", Scene);
+		for (int i = 0; i < 3; i++) Press ("s");
+		Frames (10);
+		Assert.Equal (1, PlayerPrefs.GetInt ("CloudsElder"));
+		foreach (string level in new[] { "Clouds4", "Clouds5", "Clouds6", "Clouds4" }) {
+			StartLevel (level);
+			Complete ("s");
+			Assert.Equal (level == "Clouds6" ? "c6_end" : "map", Scene);
+			for (int i = 0; i < 3; i++) Press ("s");
+			Frames (10);
+		}
+		Assert.Equal (1, PlayerPrefs.GetInt ("CloudsAwake"));
+		NoScriptThrew ();
+	}
+
+	[Fact]
 	public void DisruptionSetsTheEffectsAndZeroRestoresThem ()
 	{
 		PlayerPrefs.SetFloat ("volume", 1f);

@@ -168,4 +168,18 @@ public class CameraTests : Host
 		Assert.NotEqual (0f, player.eulerAngles.y);
 		NoScriptThrew ();
 	}
+
+	[Fact]
+	public void APs4PadsRightTriggerZooms ()
+	{
+		EngineHost.LoadScene ("login");
+		Press ("p");
+		StartLevel ("Forest1", "PS4");
+		Transform spinner = GameObject.Find ("camSpinner").transform;
+		float scale = spinner.localScale.x;
+		EngineHost.SetAxis ("axis5", 1f);
+		Frames (10);
+		Assert.True (spinner.localScale.x < scale);
+		NoScriptThrew ();
+	}
 }

@@ -112,6 +112,11 @@ public class MapTests : Host
 		Assert.False (Shows ("Pause"));
 		Assert.False (Shows ("Controls"));
 		Assert.Contains (EngineHost.Gui, r => r.kind == "button" && r.text == Field<string[]> (Camera.main.GetComponent<playerCam_c> (), "mainMenuLocalizations") [14]);
+		PlayerPrefs.SetInt ("localization", 5);
+		EngineHost.LoadScene ("Forest1");
+		Frames (40);
+		Press ("escape");
+		Assert.True (Shows ("Terug"));
 		NoScriptThrew ();
 	}
 }

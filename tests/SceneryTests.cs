@@ -304,6 +304,23 @@ public class SceneryJobsTests : Host
 	}
 
 	[Fact]
+	public void TheCameraRigInTheDefaultAirModeStandsAboveAStandingPlayer ()
+	{
+		EngineHost.RegisterScene ("rig", () => {
+			GameObject player = new GameObject ("player");
+			player.transform.position = new Vector3 (0, 1, 0);
+			camRig_c r = new GameObject ("rig").AddComponent<camRig_c> ();
+			r.playerObject = player.transform;
+			r.camHolder = new GameObject ("holder").transform;
+		});
+		EngineHost.LoadScene ("rig");
+		Frames (60);
+		Assert.Equal (1f, GameObject.Find ("player").transform.position.y, 3);
+		Assert.Equal (1.7f, GameObject.Find ("rig").transform.position.y, 3);
+		NoScriptThrew ();
+	}
+
+	[Fact]
 	public void RespawnFxRemovesItselfAndAudioSourcesEnableOnAwake ()
 	{
 		EngineHost.RegisterScene ("fx", () => {
