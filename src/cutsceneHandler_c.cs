@@ -192,13 +192,13 @@ public partial class cutsceneHandler_c : MonoBehaviour {
 	List<Color> p3c = new List<Color>();
 
 	void achievementCheck(){
-		// Only the first matching name in this chain sets a flag, so each cutscene records at most
-		// one milestone. Flags are only ever set to 1 here, never cleared, and unknown names write
-		// nothing.
+		// A post-elder cutscene records its elder, then allElders once all three elders are in; any
+		// other name sets at most one flag. Flags are only ever set to 1 here, never cleared, and
+		// unknown names write nothing.
 		if (cutSceneName == "cloudsPostElder") { PlayerPrefs.SetInt("CloudsElder", 1); } 
 		else if (cutSceneName == "islandsPostElder") { PlayerPrefs.SetInt("IslandsElder", 1); }
 		else if (cutSceneName == "glacierPostElder") { PlayerPrefs.SetInt("GlacierElder", 1); }
-		else if (cutSceneName == "glacierPostElder" || cutSceneName == "islandsPostElder" || cutSceneName == "cloudsPostElder" && PlayerPrefs.GetInt("allElders") < 1) { PlayerPrefs.SetInt("allElders", 1); }
+		if ((cutSceneName == "glacierPostElder" || cutSceneName == "islandsPostElder" || cutSceneName == "cloudsPostElder") && PlayerPrefs.GetInt("CloudsElder") > 0 && PlayerPrefs.GetInt("IslandsElder") > 0 && PlayerPrefs.GetInt("GlacierElder") > 0 && PlayerPrefs.GetInt("allElders") < 1) { PlayerPrefs.SetInt("allElders", 1); }
 		else if (cutSceneName == "preParrotWorld") { PlayerPrefs.SetInt("allParrots", 1); }
 		else if (cutSceneName == "ending") { PlayerPrefs.SetInt("riteOfPassage", 1); }
 		else if (cutSceneName == "forestEnd") { PlayerPrefs.SetInt("ForestAwake", 1); }

@@ -345,10 +345,16 @@ Texture2D controllerImage;
           GUI.DrawTexture(new Rect(Screen.width * 0.81f, Screen.height - (Screen.width * 0.1995f), Screen.width * 0.18f, Screen.width * 0.1895f), cornerImage);
         } else if (confirmRestart) {
             GUI.Label(new Rect(buttonLeft * hUnit, buttonTop*vUnit, (11f) * hUnit, (1.25f)*vUnit), mainMenuLocalizations[14].ToString());
-            GUI.Button(new Rect(buttonLeft * hUnit, (buttonTop+(buttonHeight * 1f))*vUnit, vUnit * 3, vUnit), string.Empty);
+            if(GUI.Button(new Rect(buttonLeft * hUnit, (buttonTop+(buttonHeight * 1f))*vUnit, vUnit * 3, vUnit), string.Empty)) {
+                clickNow();
+                startOver();
+            }
             GUI.Label(new Rect((buttonLeft+buttonWidth) * hUnit, (buttonTop+(buttonHeight * 1f))*vUnit, (11f) * hUnit, (1.25f)*vUnit), mainMenuLocalizations[1].ToString());
             GUI.DrawTexture(new Rect(buttonLeft*hUnit, (buttonTop+(buttonHeight * 1f))*vUnit, vUnit, vUnit), aButtonImage);
-            GUI.Button(new Rect(buttonLeft * hUnit, (buttonTop+(buttonHeight * 2f))*vUnit, vUnit * 3, vUnit), string.Empty);
+            if(GUI.Button(new Rect(buttonLeft * hUnit, (buttonTop+(buttonHeight * 2f))*vUnit, vUnit * 3, vUnit), string.Empty)) {
+                clickNow();
+                confirmRestart = false;
+            }
             GUI.Label(new Rect((buttonLeft+buttonWidth) * hUnit, (buttonTop+(buttonHeight * 2f))*vUnit, (11f) * hUnit, (1.25f)*vUnit), mainMenuLocalizations[0].ToString());
             GUI.DrawTexture(new Rect(buttonLeft*hUnit, (buttonTop+(buttonHeight * 2f))*vUnit, vUnit, vUnit), bButtonImage);
 
@@ -465,10 +471,10 @@ Texture2D controllerImage;
                             if (continuer == true) {
                                 GUI.Label(new Rect((buttonLeft+buttonWidth) * hUnit, buttonTop*vUnit, (7f) * hUnit, (1.25f)*vUnit), mainMenuLocalizations[6].ToString() + ": " + PlayerPrefs.GetString("lastLevel"));
                                 if(GUI.Button(new Rect(buttonLeft*hUnit, (buttonTop+buttonHeight)*vUnit, vUnit*6f, vUnit*1.1f), string.Empty)) {
-                                   // From this screen New Game runs startOver at once, with no
-                                   // confirmation. The confirmation panel is only reached from
-                                   // Update.
-                                   startOver();
+                                   // New Game only opens the confirmation panel, as on the pad
+                                   // and the keys. Progress is erased when that panel is confirmed.
+                                   clickNow();
+                                   confirmRestart = true;
                                 }
                                 GUI.DrawTexture(new Rect(buttonLeft*hUnit, (buttonTop+buttonHeight)*vUnit, vUnit, vUnit), xButtonImage);
                                 GUI.Label(new Rect((buttonLeft+buttonWidth) * hUnit, (buttonTop+buttonHeight)*vUnit, 5f * hUnit, (1.25f)*vUnit), mainMenuLocalizations[5].ToString());
@@ -735,7 +741,7 @@ void resetPlayer() {
                 mainMenuLocalizations = new string[]{"Non", "Oui", "Jouer", "Retour", "Options", "Nouveau Jeu", "Continuer", "Délicatesse", "Vision Inverée", "Intensité", "Bas", "Moy", "Max", "Éteint", "Voulez-vous recommencer le jeu? Toute progression sera effacée", "Résolution", "Plein Écran", "Controles"};
            
         } else if (localizations[currentLocalization] == "IT") {
-            languageMessage = "Italian";
+            languageMessage = "Italiano";
                 mainMenuLocalizations = new string[]{"No", "Si", "Gioca", "Indietro", "Opzioni", "Nuovo Gioco", "Continua", "Sensibilità", "Inverti Camera", "Volume", "Basso", "Medio", "Max", "Off", "Vuoi ricominciare il gioco? Tutti i tuoi progressi verranno cancellati", "Risoluzione", "Schermo Intero", "Controls"};
         
          } else if (localizations[currentLocalization] == "NL") {
@@ -743,7 +749,7 @@ void resetPlayer() {
                 mainMenuLocalizations = new string[]{"Nee", "Ja", "Speel", "Terug", "Opties", "Nieuw Spel", "Doorgaan", "Gevoeligheid", "Camera Omdraaien", "Volume", "Laag", "Middel", "Maximaal", "Uit", "Spel Terugzetten? Alle vooruitgang wordt verwijderd!", "Resolutie", "Volledig Scherm", "Controls"};
         
         } if (localizations[currentLocalization] == "DE") {
-            languageMessage = "German";
+            languageMessage = "Deutsch";
                 mainMenuLocalizations = new string[]{"Nein", "Ja", "Spielen", "Zurück", "Optionen", "Neues Spiel", "fortsetzen", "Empfindlichkeit", "Kamera invertieren", "Lautstärke", "Gering", "Mittel", "Maximal", "Aus", "Spieldaten löschen? Dein Fortschritt geht verloren!", "Auflösung", "Vollbild", "Controls"};
         } 
         if(localizations[currentLocalization] == "PR") {
@@ -875,6 +881,8 @@ void setupControllerUI() {
         }
             volume = PlayerPrefs.GetFloat("volume");
             AudioListener.volume = volume;
+            invertType = PlayerPrefs.GetInt("invert");
+            alternativeControls = PlayerPrefs.GetInt("alternativeControls") > 0;
             AudioSource mainMenuLoop = Instantiate(audioLoop, new Vector3(0, 0, 0), Quaternion.identity);
             mainMenuLoop.clip = Resources.Load("audio/music/misc/mainMenuMusic_8-1") as AudioClip;
             mainMenuLoop.Play();
@@ -1000,9 +1008,7 @@ float saveVolume = PlayerPrefs.GetFloat("volume");
             // left is 4, up is 5 and down is 6.
             if(PlayerPrefs.GetInt("localization") < 1) {
                     if(tempLocale < 1) {
-                            // Holding the right bumper sends input to the keyboard branch, so a
-                            // pad can also use the key choices while it is held.
-                            if(platform != "Keys" && !Input.GetButton(rBumper)) {
+                            if(platform != "Keys") {
                                     if (Input.GetButtonDown(aButton)) { 
                                             clickNow();
                                             tempLocale = 3;

@@ -4,13 +4,13 @@ using UnityEngine.UI;
 public class musicSource_c : MonoBehaviour
 {
 	
-	private float volMin;
-	private float volMax;
+	public float volMin;
+	public float volMax;
 	
 	void progressBeMade(float progress){
 		if(progress >= volMin){
-			// With volMin and volMax never assigned both stay 0, so volume becomes progress capped
-			// at 0.
+			// volMin and volMax are set on the object; with volMin 0 the volume is the progress,
+			// capped at volMax.
 			float volBuild = (progress - volMin)/1f - (volMin);
 			if(volBuild > volMax){
 				volBuild = volMax;

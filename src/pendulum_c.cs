@@ -21,7 +21,7 @@ public class pendulum_c : MonoBehaviour
 				// use different spaces.
 				transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, maxAngle, transform.localEulerAngles.z);
 			} else {
-				transform.eulerAngles = new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y, maxAngle);
+				transform.eulerAngles = new Vector3 (transform.eulerAngles.x, transform.eulerAngles.y, maxAngle);
 
 			}
 

@@ -135,8 +135,9 @@ public class progress_c : MonoBehaviour
 			drone.volume = 0.075f - percent * 0.075f;
 		}//!trailerMode
 		
-		Color cloud1Color = cloud1.GetComponent<Renderer>().material.color;
-		Color cloud2Color = cloud2.GetComponent<Renderer>().material.color;
+		// A missing cloud gives a blank colour here, so the lookup below can run.
+		Color cloud1Color = cloud1 ? cloud1.GetComponent<Renderer>().material.color : new Color();
+		Color cloud2Color = cloud2 ? cloud2.GetComponent<Renderer>().material.color : new Color();
 		if(percent >= 0.35f){
 			// Clouds fade in from 0 at 35% and reach 0.65 alpha at full progress.
 			cloud1Color.a = percent - 0.35f;

@@ -17,9 +17,10 @@ public class screenCaps_c : MonoBehaviour
 	}//update
 	
 	private void capNow(){
-	    // The counter only lives in memory, so a new session starts again at 1 and rewrites
-	    // earlier file names.
-	    capNum = capNum + 1;
+	    // The counter is kept in PlayerPrefs, so a new session goes on from the last number and
+	    // keeps earlier files.
+	    capNum = PlayerPrefs.GetInt("capNum") + 1;
+	    PlayerPrefs.SetInt("capNum", capNum);
 		// E.g. capName shot gives shot_1.png, then shot_2.png.
 		string cap = capName + "_" + capNum + ".png";
 	    ScreenCapture.CaptureScreenshot(cap); 

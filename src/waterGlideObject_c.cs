@@ -154,9 +154,9 @@ public class waterGlideObject_c : MonoBehaviour {
 			float randomIce = Random.Range(0,100.0f);
 			if(randomIce < 10){
 				gameObject.GetComponent<AudioSource>().clip = Resources.Load("audio/sfx/ice00") as AudioClip;
-			}else if(randomIce >= 10 && randomIce < 20){
+			}else if(randomIce >= 10 && randomIce < 15){
 				gameObject.GetComponent<AudioSource>().clip = Resources.Load("audio/sfx/ice01") as AudioClip;
-			}else if(randomIce >= 10 && randomIce < 20){
+			}else if(randomIce >= 15 && randomIce < 20){
 				gameObject.GetComponent<AudioSource>().clip = Resources.Load("audio/sfx/ice02") as AudioClip;
 			}else if(randomIce >= 20 && randomIce < 30){
 				gameObject.GetComponent<AudioSource>().clip = Resources.Load("audio/sfx/ice03") as AudioClip;

@@ -83,6 +83,9 @@ public class CutsceneTests : Host
 		PlayerPrefs.SetInt ("CloudsElder", 1);
 		Frames (1);
 		Assert.False (Shows ("Floating in Style"));
+		Press ("w");
+		Press ("s");
+		Assert.Equal (0, PlayerPrefs.GetInt ("allElders"));
 		NoScriptThrew ();
 	}
 
@@ -93,6 +96,10 @@ public class CutsceneTests : Host
 		PlayerPrefs.SetInt ("GlacierElder", 1);
 		Cutscene ("c3_hub");
 		Assert.True (Shows ("Full House"));
+		Press ("w");
+		Press ("s");
+		Assert.Equal (1, PlayerPrefs.GetInt ("CloudsElder"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("allElders"));
 		NoScriptThrew ();
 	}
 }

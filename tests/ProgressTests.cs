@@ -80,14 +80,16 @@ public class ProgressTests : Host
 			d.AddComponent<drone_c> ();
 			GameObject m = new GameObject ("music");
 			m.AddComponent<AudioSource> ();
-			m.AddComponent<musicSource_c> ();
+			m.AddComponent<musicSource_c> ().volMax = 0.4f;
 		});
 		EngineHost.LoadScene ("sounds");
 		Frames (1);
 		GameObject.Find ("drone").SendMessage ("progressBeMadeYo", 0.5f);
 		GameObject.Find ("music").SendMessage ("progressBeMade", 0.5f);
 		Assert.Equal (0.0375f, GameObject.Find ("drone").GetComponent<AudioSource> ().volume, 4);
-		Assert.Equal (0f, GameObject.Find ("music").GetComponent<AudioSource> ().volume, 4);
+		Assert.Equal (0.4f, GameObject.Find ("music").GetComponent<AudioSource> ().volume, 4);
+		GameObject.Find ("music").SendMessage ("progressBeMade", 0.25f);
+		Assert.Equal (0.25f, GameObject.Find ("music").GetComponent<AudioSource> ().volume, 4);
 		NoScriptThrew ();
 	}
 

@@ -106,7 +106,15 @@ public class TitleTests : Host
 	{
 		PlayerPrefs.SetFloat ("volume", 0.6f);
 		PlayerPrefs.SetFloat ("Forest1Time", 12f);
+		PlayerPrefs.SetString ("lastLevel", "Forest2");
 		Chosen ();
+		EngineHost.Click (151, 850);
+		Frames (2);
+		Assert.True (Shows ("Reset Game? All progress will be erased!"));
+		EngineHost.Click (151, 934);
+		Frames (2);
+		Assert.True (Shows ("New Game"));
+		Assert.Equal (12f, PlayerPrefs.GetFloat ("Forest1Time"));
 		Press ("a");
 		Press ("d");
 		Assert.Equal (12f, PlayerPrefs.GetFloat ("Forest1Time"));
