@@ -107,10 +107,6 @@ public class camRig_c : MonoBehaviour
    			}
    		}
    		
-   		if(Input.GetKeyDown("space")){
-   			 	focusObject.SendMessage("resetDisruption");
-   		}
-   		
    		if(mapMode){
    			cameraAngle += mapModeSpinSpeed * Time.deltaTime;
    		}
@@ -135,6 +131,12 @@ public class camRig_c : MonoBehaviour
    	
 	void Update () {
 
+		// Read here, as a press can fall on a frame with no physics step; with no focus object
+		// there is none to reset.
+		if(Input.GetKeyDown("space") && focusObject != null){
+			focusObject.SendMessage("resetDisruption");
+		}
+
 		// PLACE BETWEEN PLAYER AND CAMERA SO IT PLAYS BACK HIGHER ON PLAYER
    		transform.position = new Vector3 (playerObject.transform.position.x,playerObject.transform.position.y +0.7f, playerObject.transform.position.z);
    		
@@ -149,7 +151,7 @@ public class camRig_c : MonoBehaviour
    		camDir = new Vector3(0,camHeight,-nextZoomLevel);
    		
    		// Check for obstruction
-   		if(Physics.Linecast(playerObject.transform.position, transform.position, out hit, layerMask)){
+   		if(Physics.Linecast(playerObject.transform.position, camHolder.position, out hit, layerMask)){
        		if (hit.transform.gameObject.tag == "cameraWall"){
        			// Pulls the offset in to the hit distance so a "cameraWall" between player and
        			// camera does not hide the player.
@@ -165,9 +167,8 @@ public class camRig_c : MonoBehaviour
 
 		// SHAKIN
    		if(screenShake>0){
-   			// Only the local camDir is changed after the holder was placed, so shake affects this
-   			// frame's offset alone.
-   			camDir = camDir + velocity;
+   			// The shake moves the placed holder, which eases back toward camDir next frame.
+   			camHolder.transform.localPosition += velocity;
    			velocity *= 0.9f;
    		}
 		else if(focusObject == null){  // if no focus obj, look at player

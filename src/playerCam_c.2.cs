@@ -377,9 +377,10 @@ public partial class playerCam_c : MonoBehaviour
 			canSkyJump = false;
 			wingerL.transform.localScale = new Vector3 (0f,0f,0f);
 			wingerR.transform.localScale = new Vector3 (0f,0f,0f);
-			// Spawns a float pickup even if one already exists, unlike the burst pickup below,
-			// which is guarded by a null check.
-			floatPickup = Instantiate(floatPickupPrefab,floatPickupPos, Quaternion.identity);
+			// Like the burst pickup below, a float pickup is spawned only when none exists.
+			if(floatPickup==null){
+				floatPickup = Instantiate(floatPickupPrefab,floatPickupPos, Quaternion.identity);
+			}
 			
 		}
 		

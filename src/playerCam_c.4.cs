@@ -162,12 +162,12 @@ public partial class playerCam_c : MonoBehaviour {
                             activateButton(RESTART);
                         }
 
-                        if (Input.GetButtonDown(bButton)) {
+                        // As d on the keyboard, b is held back from the pause toggle while badges
+                        // show, so in that state it only toggles badges.
+                        if (Input.GetButtonDown(bButton) && !showBadges) {
                             activateButton(PAUSEMENU);
                         }
 
-                        // On the map level, b both closes the pause menu and, with badges showing,
-                        // toggles badges. Both calls happen in the same frame.
                         if (mapMode) {
                             if (showBadges) {
                                 if (Input.GetButtonDown(bButton)) {
@@ -282,12 +282,11 @@ public partial class playerCam_c : MonoBehaviour {
                 //moveSound
                 float velocityMag = 0f;
                 // Only upward vertical speed adds to the movement sound, so falling stays quiet.
-                // Horizontal speed is taken as |x + z|, not as a vector length, so opposite x and
-                // z parts cancel out.
+                // Horizontal speed is the length of the x and z parts.
                 if (playerObject.GetComponent<Rigidbody>().velocity.y > 0f) {
                     velocityMag += playerObject.GetComponent<Rigidbody>().velocity.y;
                 }
-                velocityMag += Mathf.Abs(playerObject.GetComponent<Rigidbody>().velocity.x + playerObject.GetComponent<Rigidbody>().velocity.z);
+                velocityMag += new Vector3(playerObject.GetComponent<Rigidbody>().velocity.x, 0f, playerObject.GetComponent<Rigidbody>().velocity.z).magnitude;
                 float magCutoff;
                 if (velocityMag >= maxMag) {
                     magCutoff = 1f;
@@ -324,14 +323,13 @@ public partial class playerCam_c : MonoBehaviour {
                 if (platform == "Keys") {
                     camSpinner.transform.localEulerAngles = new Vector3(camSpinner.transform.localEulerAngles.x, camSpinner.transform.localEulerAngles.y + (Input.GetAxis("Mouse X") * playerTurnSpeed * Time.deltaTime), camSpinner.transform.localEulerAngles.z);
                 } else {
-                    // On a gamepad the right stick turns the spinner twice per frame on the ground
-                    // in non-FPS mode: once with the FPS scaler and once with the non-FPS scaler.
-                    // Changing either scaler changes the overall turn rate.
+                    // On a gamepad the right stick turns the spinner once per frame: with the FPS
+                    // scaler on the ground in non-FPS mode, else with the non-FPS scaler.
                     if (!fpsControls && jumpOK) {
                         camSpinner.transform.localEulerAngles = new Vector3(camSpinner.transform.localEulerAngles.x, camSpinner.transform.localEulerAngles.y + (Input.GetAxis(rStick_horz) * playerTurnSpeed * fpsLateralTurnScaler * Time.deltaTime), camSpinner.transform.localEulerAngles.z);
+                    } else {
+                        camSpinner.transform.localEulerAngles = new Vector3(camSpinner.transform.localEulerAngles.x, camSpinner.transform.localEulerAngles.y + (Input.GetAxis(rStick_horz) * playerTurnSpeed * nonFpsLateralTurnScaler * Time.deltaTime), camSpinner.transform.localEulerAngles.z);
                     }
-
-                    camSpinner.transform.localEulerAngles = new Vector3(camSpinner.transform.localEulerAngles.x, camSpinner.transform.localEulerAngles.y + (Input.GetAxis(rStick_horz) * playerTurnSpeed * nonFpsLateralTurnScaler * Time.deltaTime), camSpinner.transform.localEulerAngles.z);
                 }
 
                 //camera up/down + camera zoom limit

@@ -159,6 +159,7 @@ public partial class playerCam_c : MonoBehaviour {
 
                         // Only keyboard play gets clickable arrows and the left/right keys for
                         // paging realms. Other platforms just show the bumper images as hints.
+                        // OnGUI runs more than once a frame, so a key pages only in the repaint.
                         if (platform == "Keys")
                         {
                             // This reassigns the shared bumper fields every frame while this
@@ -168,13 +169,13 @@ public partial class playerCam_c : MonoBehaviour {
                             rBumperImage = Resources.Load("GUI/hub/rightArrow") as Texture2D;
 
                             if (GUI.Button(new Rect(1.8f * pixel_y, pixel_y * 1.5f, pixel_y, pixel_y), lBumperImage) ||
-                                Input.GetKeyDown("left"))
+                                (Input.GetKeyDown("left") && Event.current.type == EventType.Repaint))
                             {
                                 activateButton(PREVIOUSBADGES);
                             }
 
                             if (GUI.Button(new Rect(5.6f * pixel_y, pixel_y * 1.5f, pixel_y, pixel_y), rBumperImage) ||
-                                Input.GetKeyDown("right"))
+                                (Input.GetKeyDown("right") && Event.current.type == EventType.Repaint))
                             {
                                 activateButton(NEXTBADGES);
                             }
@@ -1745,9 +1746,8 @@ public partial class playerCam_c : MonoBehaviour {
                             _invert = mainMenuLocalizations[18] + ": " + mainMenuLocalizations[0];
                         }
 
-                        // Here the strafing button is drawn for every platform. On keyboard its
-                        // text is just "Strafing: ".
-                        if (GUI.Button(new Rect(Screen.width * 0.5f - pixel_y * 1.2f, pixel_y * 4.75f, pixel_y * 4, pixel_y), _strafing))
+                        // As in the in-level panel, strafing is offered on gamepads only.
+                        if (platform != "Keys" && GUI.Button(new Rect(Screen.width * 0.5f - pixel_y * 1.2f, pixel_y * 4.75f, pixel_y * 4, pixel_y), _strafing))
                         {
                             activateButton(FPSCONTROLS);
                         }

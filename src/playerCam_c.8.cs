@@ -117,10 +117,10 @@ public partial class playerCam_c : MonoBehaviour {
 		wiiuButton_lBumper = Resources.Load("GUI/mainMenu/wiiuButton_L") as Texture2D;
 		wiiuButton_rBumper = Resources.Load("GUI/mainMenu/wiiuButton_R") as Texture2D;
 
-		ss3gcButton_2 = Resources.Load("GUI/mainMenu/ss3gcButton_1") as Texture2D;
+		ss3gcButton_1 = Resources.Load("GUI/mainMenu/ss3gcButton_1") as Texture2D;
 	    ss3gcButton_2 = Resources.Load("GUI/mainMenu/ss3gcButton_2") as Texture2D;
        	ss3gcButton_3 = Resources.Load("GUI/mainMenu/ss3gcButton_3") as Texture2D;
-		ss3gcButton_2 = Resources.Load("GUI/mainMenu/ss3gcButton_4") as Texture2D;
+		ss3gcButton_4 = Resources.Load("GUI/mainMenu/ss3gcButton_4") as Texture2D;
 
         buttonTailSmall = Resources.Load("GUI/mainMenu/buttonTailSmall") as Texture2D;
 		buttonTailLarge = Resources.Load("GUI/mainMenu/buttonTailLong") as Texture2D;
@@ -152,7 +152,8 @@ public partial class playerCam_c : MonoBehaviour {
 		camMode1 = Resources.Load("GUI/infoUI/CamMANUAL_EN") as Texture2D;
 
 
-		camImage = camMode0;
+		// The same pairing as toggleFpsControls: FPS on shows the manual image.
+		camImage = fpsControls ? camMode1 : camMode0;
 		
 	}          
 
@@ -519,9 +520,8 @@ public partial class playerCam_c : MonoBehaviour {
 		
 		if(!showControls){   
 			showCamInfo = true;
-			// This CancelInvoke also removes every other pending Invoke on this component,
-			// including any hideLevelName call still waiting.
-			CancelInvoke();
+			// Only a pending toggleCamInfo is cancelled, so a hideLevelName still waiting runs.
+			CancelInvoke("toggleCamInfo");
 			Invoke("toggleCamInfo", 2.5f);	
 		}
 	}

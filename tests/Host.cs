@@ -33,14 +33,6 @@ public abstract class Host
 		EngineHost.ReleaseAll ();
 	}
 
-	protected static void Click (string text)
-	{
-		GuiRecord b = EngineHost.Gui.First (r => r.kind == "button" && r.text == text);
-		EngineHost.Click (b.rect.x + 1, b.rect.y + 1);
-		EngineHost.RunFrame ();
-		EngineHost.RunFrame ();
-	}
-
 	protected static bool Shows (string text) { return EngineHost.Gui.Any (r => r.text == text); }
 	protected static string Scene { get { return SceneManager.GetActiveScene ().name; } }
 	protected static T Field<T> (object o, string name)

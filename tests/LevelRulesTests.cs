@@ -34,6 +34,9 @@ public class LevelRulesTests : Host
 		Frames (40);
 		Assert.Equal (0f, Player.position.x, 1);
 		Assert.Equal (-4f, Player.position.z, 1);
+		Player.position = new Vector3 (0, -20, 30);
+		Frames (40);
+		Assert.Single (EngineHost.SceneObjects (), g => g.name == "float" || g.name == "floatPickup(Clone)");
 		NoScriptThrew ();
 	}
 

@@ -118,8 +118,7 @@ public class LevelTests : Host
 		Assert.Equal (7.5f, PlayerPrefs.GetFloat ("sensitivity"));
 		Press ("a");
 		Assert.Equal (1, PlayerPrefs.GetInt ("invert"));
-		Click ("Strafing: ");
-		Assert.Equal (1, PlayerPrefs.GetInt ("fpsControls"));
+		Assert.False (Shows ("Strafing: "));
 		Press ("d");
 		Press ("d");
 		Assert.Equal (1f, Time.timeScale);

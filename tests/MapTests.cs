@@ -45,8 +45,12 @@ public class MapTests : Host
 	[Fact]
 	public void ThePauseMenuOnTheMapGoesToTheTitle ()
 	{
-		StartLevel ("map");
+		playerCam_c pc = StartLevel ("map");
 		Press ("escape");
+		Press ("s");
+		Press ("right");
+		Assert.Equal (1, Field<int> (pc, "currentShowBadges"));
+		Press ("d");
 		Press ("a");
 		Frames (10);
 		Assert.Equal ("login", Scene);

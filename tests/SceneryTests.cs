@@ -300,6 +300,11 @@ public class SceneryJobsTests : Host
 		Vector3 held = GameObject.Find ("holder").transform.localPosition;
 		Assert.Equal (-4.5f, held.z, 1);
 		Assert.Equal (3.5f, held.y, 1);
+		GameObject wall = new GameObject ("wall") { tag = "cameraWall", layer = 8 };
+		wall.transform.position = new Vector3 (3, 2.1f, -2.25f);
+		wall.AddComponent<BoxCollider> ();
+		Frames (120);
+		Assert.True (GameObject.Find ("holder").transform.localPosition.magnitude < 4f);
 		NoScriptThrew ();
 	}
 

@@ -124,8 +124,12 @@ namespace UnityEngine
 			RunInvokes ();
 			foreach (Coroutine c in coroutines.ToList ()) if (!c.done && c.frame < Time.frameCount) StepCoroutine (c);
 			Broadcast ("LateUpdate");
-			Gui = new List<GuiRecord> ();
-			Broadcast ("OnGUI");
+			// OnGUI runs once to lay out and once to repaint, as in the engine; the repaint's draws are kept.
+			foreach (EventType pass in new[] { EventType.Layout, EventType.Repaint }) {
+				Event.current = new Event { type = pass };
+				Gui = new List<GuiRecord> ();
+				Broadcast ("OnGUI");
+			}
 			EndOfFrame ();
 		}
 

@@ -1,6 +1,15 @@
 // Stand-in for the Unity engine: the immediate-mode GUI records what OnGUI draws; a button answers the host's click.
 namespace UnityEngine
 {
+	public enum EventType { Repaint, Layout }
+
+	/// <summary>The GUI event that OnGUI is running for.</summary>
+	public class Event
+	{
+		public static Event current;
+		public EventType type;
+	}
+
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
 	public class GUIStyleState
@@ -40,10 +49,10 @@ namespace UnityEngine
 		public static void Box (Rect position, string text) { Record ("box", position, text, null); }
 		public static void DrawTexture (Rect position, Texture image) { if (image != null) Record ("texture", position, null, image); }
 
-		/// <summary>True when the host's mouse click this frame lies inside the rect.</summary>
+		/// <summary>True in the repaint pass when the host's mouse click this frame lies inside the rect.</summary>
 		public static bool Button (Rect position, string text) { Record ("button", position, text, null); return Clicked (position); }
 		public static bool Button (Rect position, Texture image) { Record ("button", position, null, image); return Clicked (position); }
 
-		static bool Clicked (Rect r) { return EngineHost.click.HasValue && r.Contains (EngineHost.click.Value); }
+		static bool Clicked (Rect r) { return EngineHost.click.HasValue && Event.current.type == EventType.Repaint && r.Contains (EngineHost.click.Value); }
 	}
 }

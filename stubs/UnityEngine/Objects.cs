@@ -178,6 +178,7 @@ namespace UnityEngine
 			EngineHost.invokes.Add (new EngineHost.PendingInvoke { target = this, method = methodName, at = Time.time + time });
 		}
 		public void CancelInvoke () { EngineHost.invokes.RemoveAll (i => i.target == (object)this); }
+		public void CancelInvoke (string methodName) { EngineHost.invokes.RemoveAll (i => i.target == (object)this && i.method == methodName); }
 
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{
