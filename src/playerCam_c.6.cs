@@ -1746,7 +1746,7 @@ public partial class playerCam_c : MonoBehaviour {
                             _invert = mainMenuLocalizations[18] + ": " + mainMenuLocalizations[0];
                         }
 
-                        // As in the in-level panel, strafing is offered on gamepads only.
+                        // As on the map, strafing is offered on gamepads only.
                         if (platform != "Keys" && GUI.Button(new Rect(Screen.width * 0.5f - pixel_y * 1.2f, pixel_y * 4.75f, pixel_y * 4, pixel_y), _strafing))
                         {
                             activateButton(FPSCONTROLS);
